@@ -9,7 +9,7 @@ public class LevelSelect : MonoBehaviour
     void Start()
     {
         // Defaults to 1 so a new player can open only the first level.
-        int levelReached = PlayerPrefs.GetInt("levelReached", 1);
+        int levelReached = PlayerPrefs.GetInt("nextLevelReached1", 1);
         for (int i = 0; i < buttons.Length; i++)
         {
             // Button index i is level i + 1; with levelReached 3, buttons 0 to 2 stay usable and 3

@@ -16,6 +16,7 @@ public class UserAction : MonoBehaviour
     private void Start()
     {
         shake = FindObjectOfType<CameraShake>();
+        EventManager.TriggerEvent("ActionStart", gameObject, null);
     }
     public void Update()
     {

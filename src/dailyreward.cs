@@ -59,7 +59,8 @@ public class dailyreward : MonoBehaviour
 
 
         string testDate = System.DateTime.Now.ToString();
-        // With no saved date, now is the default, which gives a 0-day difference and no panel.
+        // A new save starts counting days from now.
+        if (!PlayerPrefs.HasKey("PlayDate")) PlayerPrefs.SetString("PlayDate", testDate);
         stringDate = PlayerPrefs.GetString("PlayDate", testDate);
         System.DateTime lastPlayed = System.Convert.ToDateTime(stringDate);
         System.DateTime currentDay = System.DateTime.Now;
@@ -76,9 +77,6 @@ public class dailyreward : MonoBehaviour
         {
             dailyReward_panel.SetActive(true);
             Debug.Log(" day reward");
-            string dateString = System.Convert.ToString(currentDay);
-            // PlayDate moves to now only when a reward is offered.
-            PlayerPrefs.SetString("PlayDate", dateString);
         }
     }
 
@@ -92,8 +90,8 @@ public class dailyreward : MonoBehaviour
     }
 
     /// <summary>
-    /// One elapsed day adds 10 and two add 20. Start already resets PlayDate when Days is 1, so a
-    /// later call in the same run sees 0.
+    /// One elapsed day adds 10 and two add 20. Collecting moves PlayDate to now, so a second call
+    /// in the same run sees 0.
     /// </summary>
     public void dayCheck()
     {

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DamageTaker_hero : MonoBehaviour
+{
+    public Transform healthBar;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DefendersSpawner : MonoBehaviour
+{
+    public DefendPoint defPoint;
+}

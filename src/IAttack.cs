@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IAttack
+{
+    void Attack(Transform target);
+}
