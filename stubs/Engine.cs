@@ -151,12 +151,15 @@ namespace UnityEngine
             return inactive;
         }
 
-        /// <summary>The scene's component of that type, on an active object first.</summary>
-        public static Component FindComponent(System.Type type)
+        /// <summary>An object's components, active or not.</summary>
+        public static Component[] ComponentsOf(GameObject go) => go.components.ToArray();
+
+        /// <summary>The scene's component of that type (on that object, if given), on an active object first.</summary>
+        public static Component FindComponent(System.Type type, GameObject on = null)
         {
             Component inactive = null;
             foreach (var go in objects)
-                if (go.InScene)
+                if (go.InScene && (on == null || go == on))
                     foreach (var c in go.components)
                         if (type.IsInstanceOfType(c))
                         {
