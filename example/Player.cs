@@ -110,6 +110,11 @@ public static class Player
         Engine.Out.WriteLine(go.name + ": active " + go.activeInHierarchy + ", position " + go.transform.position + ", scale " + go.transform.localScale);
         foreach (var c in Engine.ComponentsOf(go))
             if (Describe(c) is string line) Engine.Out.WriteLine("  " + c.GetType().Name + ": " + line);
+        for (var i = 0; i < go.transform.childCount; i++)
+        {
+            var child = go.transform.GetChild(i);
+            Engine.Out.WriteLine("  child " + child.name + ": active " + child.gameObject.activeSelf + ", scale " + child.localScale);
+        }
     }
 
     static string Describe(Component c)
@@ -124,6 +129,7 @@ public static class Player
             case Renderer r: return "material " + r.material.color + ", layer " + r.sortingLayerName;
             case Animator a: return string.Join(", ", a.bools.Select(p => p.Key + " " + p.Value).Concat(a.triggers.Select(t => "trigger " + t)));
             case Animation a: return a.isPlaying ? "playing" : "stopped";
+            case AudioSource a: return "volume " + a.volume.ToString(Invariant);
             case Camera cam: return "field of view " + cam.fieldOfView.ToString(Invariant);
             case MonoBehaviour script when script.GetType().Assembly == typeof(Options).Assembly:
                 return string.Join(", ", script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)

@@ -55,7 +55,10 @@ public static class Scenes
         volume.sound = Ui("SoundSlider", volume.gameObject).Add<Slider>();
         volume.music = Ui("MusicSlider", volume.gameObject).Add<Slider>();
 
-        var options = Options(true);
+        var heroRoom = Ui("HeroRoomPanel", null, false);
+        var options = Options(heroRoom);
+        options.HeroRoom_panel = heroRoom;
+        options.heroRoomanim = Animator(heroRoom, "HeroRoom", "HeroRoomBack");
         options.shop_panel = Ui("ShopPanel", null, false);
         options.achievements_panel = Ui("AchievementsPanel", null, false);
         options.encyclopedia_panel = Ui("EncyclopediaPanel", null, false);
@@ -81,20 +84,14 @@ public static class Scenes
     }
 
     /// <summary>
-    /// Options with its hero room; heroes are the detail objects Hero11..Hero51 with buttons
-    /// Hero1..Hero5.
+    /// Options with the heroes' detail objects Hero11..Hero51; their buttons Hero1..Hero5 go in
+    /// heroButtons when the scene has none of its own.
     /// </summary>
-    static Options Options(bool heroRoomPanel)
+    static Options Options(GameObject heroButtons)
     {
         var options = Obj("Options").Add<Options>();
-        var heroRoom = Ui("HeroRoomPanel", null, !heroRoomPanel);
-        if (heroRoomPanel)
-        {
-            options.HeroRoom_panel = heroRoom;
-            options.heroRoomanim = Animator(heroRoom, "HeroRoom", "HeroRoomBack");
-        }
         for (var i = 1; i <= 5; i++)
-            Details(options, "Hero" + i, heroRoom, new Vector3(3.2f, 0, 0), new Vector3(15, 0, 0), "Hero1");
+            Details(options, "Hero" + i, heroButtons, new Vector3(3.2f, 0, 0), new Vector3(15, 0, 0), "Hero1");
         return options;
     }
 
@@ -103,7 +100,7 @@ public static class Scenes
     {
         var detail = Obj(entry + "1", entry == first ? shown : parked);
         Set(options, detail.name, detail);
-        Button(entry, panel);
+        if (panel != null) Button(entry, panel);
     }
 
     static void LevelSelect()
@@ -168,6 +165,8 @@ public static class Scenes
         {
             var row = new Button[5];
             for (var i = 0; i < 5; i++) row[i] = Button(tower + "Upgrade" + (i + 1), rows.gameObject);
+            // The script turns off the first four; the last starts off in the scene.
+            row[4].interactable = false;
             Set(rows, tower + "Upgradebtns", row);
         }
 
@@ -176,7 +175,7 @@ public static class Scenes
         ads.DiamondrewardText = Text("DiamondRewardText", ads.Diamondrewardpanel);
         Obj("Ads").Add<Ads>();
         Obj("Purchaser").Add<Purchaser>();
-        Options(false);
+        Options(null);
     }
 
     static void Level(int number)
