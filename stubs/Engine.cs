@@ -138,12 +138,15 @@ namespace UnityEngine
                         if (!onlyRunning || Runs(c)) yield return c;
         }
 
+        /// <summary>The loaded scene's objects, active or not, in creation order.</summary>
+        public static IEnumerable<GameObject> SceneObjects() => objects.FindAll(go => go.InScene);
+
         /// <summary>The scene object of that name, active or not.</summary>
         public static GameObject FindInScene(string name)
         {
             GameObject inactive = null;
-            foreach (var go in objects)
-                if (go.name == name && go.InScene)
+            foreach (var go in SceneObjects())
+                if (go.name == name)
                 {
                     if (go.activeInHierarchy) return go;
                     inactive ??= go;
