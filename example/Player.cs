@@ -69,7 +69,7 @@ public static class Player
             Engine.Frame();
             return;
         }
-        Engine.Out.WriteLine("no method " + target + (argument == null ? "()" : "(" + argument + ")"));
+        Engine.Out.WriteLine("no method " + target + (argument == null ? " without an argument" : " that takes '" + argument + "'"));
     }
 
     static object Convert(string value, Type type)

@@ -174,12 +174,15 @@ public class MainMenuTests
         Assert.True(Get<Animator>("MenuButtons").GetBool("IsMenuClick"));
         Play("wait 0.2");
         Assert.Equal("LevelSelect", Application.loadedLevelName);
+        Play("wait 0.1");
+        Assert.DoesNotContain("Error", Printed());
 
         Start("MainMenu");
         Play("call Complete_level.Shop", "wait 3.1");
         Assert.Equal("Upgrading", Application.loadedLevelName);
         Play("call Upgrading_script.backtomainmenu", "wait 3.1");
         Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.DoesNotContain("Error", Printed());
         Play("call Complete_level.Quit");
         Assert.True(Engine.QuitRequested);
     }
