@@ -161,8 +161,8 @@ namespace UnityEngine
         public static Component FindComponent(System.Type type, GameObject on = null)
         {
             Component inactive = null;
-            foreach (var go in objects)
-                if (go.InScene && (on == null || go == on))
+            foreach (var go in SceneObjects())
+                if (on == null || go == on)
                     foreach (var c in go.components)
                         if (type.IsInstanceOfType(c))
                         {
@@ -314,7 +314,7 @@ namespace UnityEngine
                 {
                     var serialized = t.Assembly == typeof(Engine).Assembly
                         ? f.GetCustomAttribute<NoCopyAttribute>() == null
-                        : f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
+                        : f.IsPublic;
                     if (!serialized || (f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
                     if (TryCopy(f.GetValue(from), map, out var value)) f.SetValue(to, value);
                 }

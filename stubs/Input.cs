@@ -37,7 +37,7 @@ namespace UnityEngine
         }
     }
 
-    public enum EventType { Repaint, Layout }
+    public enum EventType { Repaint }
 
     /// <summary>The stand-in is always in its repaint pass.</summary>
     public class Event

@@ -12,9 +12,6 @@ namespace UnityEngine
     [System.AttributeUsage(System.AttributeTargets.Field)]
     public class HideInInspector : System.Attribute { }
 
-    [System.AttributeUsage(System.AttributeTargets.Field)]
-    public class SerializeField : System.Attribute { }
-
     [System.AttributeUsage(System.AttributeTargets.Class)]
     public class ExecuteInEditMode : System.Attribute { }
 
@@ -207,9 +204,7 @@ namespace UnityEngine
         internal double timeReady;
     }
 
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

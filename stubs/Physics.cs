@@ -16,7 +16,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Transform transform;
-        public float distance;
     }
 
     public static class Physics
@@ -37,7 +36,7 @@ namespace UnityEngine
                     || !Slab(origin.z, dir.z, min.z, max.z, ref near, ref far)
                     || near > best) continue;
                 best = near;
-                hitInfo = new RaycastHit { transform = box.transform, distance = near };
+                hitInfo = new RaycastHit { transform = box.transform };
             }
             return hitInfo.transform != null;
         }
