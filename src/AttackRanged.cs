@@ -217,16 +217,16 @@ public class AttackRanged : MonoBehaviour, IAttack
                 }
             }
             // The projectile still launches even without an animator.
-            StartCoroutine(instantiate_bullet(target));
+            StartCoroutine(instantiate_bullet(target, arrowPrefab));
         }
     }
 
-    IEnumerator instantiate_bullet(Transform target)
+    IEnumerator instantiate_bullet(Transform target, GameObject prefab)
     {
-        // The delay lets the attack animation play before the projectile appears. The fire point's
-        // position and the damage are read after the wait.
+        // The delay lets the attack animation play before the projectile appears. The prefab is the
+        // one set when Fire was called; the fire point's position and the damage are read after the wait.
         yield return new WaitForSeconds(0.3f);
-        GameObject bullet = Instantiate(arrowPrefab, firePoint.position, firePoint.rotation);
+        GameObject bullet = Instantiate(prefab, firePoint.position, firePoint.rotation);
         // The prefab must carry a component implementing IBullet.
         IBullet tempFire = bullet.GetComponent<IBullet>();
         tempFire.SetDamage(damage);

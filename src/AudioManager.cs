@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Survives scene loads so levels play through it; a copy from a reloaded MainMenu removes itself.
+/// </summary>
 public class AudioManager : MonoBehaviour
 {
     public static AudioManager instance;
@@ -9,7 +12,18 @@ public class AudioManager : MonoBehaviour
 
     void Awake()
     {
+        if (instance != null && instance != this)
+        {
+            Destroy(gameObject);
+            return;
+        }
         instance = this;
+        DontDestroyOnLoad(gameObject);
+    }
+
+    void Start()
+    {
+        SetVolume(DataManager.instance.configs.soundVolume, DataManager.instance.configs.musicVolume);
     }
 
     public void SetVolume(float sound, float music)

@@ -205,7 +205,7 @@ public class Complete_level : MonoBehaviour {
     IEnumerator continued()
     {
       
-        yield return new WaitForSeconds(2f);
+        yield return new WaitForSecondsRealtime(2f);
         BG_blur_image.SetActive(false);
         Time.timeScale = 1;
     }

@@ -21,7 +21,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static bool building;
         internal static int frame;
-        internal static double now;
+        internal static double now, realNow;
         internal static string activeScene = "";
         internal static string pendingScene;
         internal static readonly List<System.Func<bool>> tickers = new List<System.Func<bool>>();
@@ -45,7 +45,7 @@ namespace UnityEngine
             doomed.Clear();
             tickers.Clear();
             frame = 0;
-            now = fixedTime = 0;
+            now = realNow = fixedTime = 0;
             Time.timeScale = 1f;
             Time.deltaTime = 0f;
             AudioListener.volume = 1f;
@@ -82,6 +82,7 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameTime * Time.timeScale;
             now += Time.deltaTime;
+            realNow += FrameTime;
 
             foreach (var c in SceneComponents(false))
                 if (c.awoken && !c.started && Runs(c))
@@ -104,7 +105,7 @@ namespace UnityEngine
             foreach (var co in coroutines.ToArray())
             {
                 if (!Object.Alive(co.owner) || !co.owner.gameObject.activeInHierarchy) coroutines.Remove(co);
-                else if (co.frameReady <= frame && now >= co.timeReady - 1e-4) Step(co);
+                else if (co.frameReady <= frame && now >= co.timeReady - 1e-4 && realNow >= co.realReady - 1e-4) Step(co);
             }
 
             foreach (var tick in tickers.ToArray())
@@ -240,6 +241,7 @@ namespace UnityEngine
             }
             co.frameReady = frame + 1;
             co.timeReady = co.routine.Current is WaitForSeconds wait ? now + wait.seconds : 0;
+            co.realReady = co.routine.Current is WaitForSecondsRealtime real ? realNow + real.seconds : 0;
         }
 
         internal static void Destroy(Object target, float delay)

@@ -202,12 +202,20 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal int frameReady;
         internal double timeReady;
+        internal double realReady;
     }
 
     public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    /// <summary>Waits unscaled time, so it runs out while timeScale is 0.</summary>
+    public sealed class WaitForSecondsRealtime
+    {
+        internal readonly float seconds;
+        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
     }
 
     /// <summary>

@@ -10,6 +10,8 @@ public class LevelTests
 
     static int Arrows() => Engine.SceneObjects().Count(o => o.GetComponent<Arrow>() != null);
 
+    static int Count(string name) => Engine.SceneObjects().Count(o => o.name == name);
+
     [Fact]
     public void The_saved_hero_spawns_walks_turns_and_reports_velocity()
     {
@@ -86,17 +88,21 @@ public class LevelTests
     }
 
     [Fact]
-    public void Flurry_fires_at_every_enemy_in_range_and_special_strike_at_one()
+    public void Flurry_fires_its_bullet_at_every_enemy_in_range_and_special_strike_at_one()
     {
         Start("Level1");
         Obj("Enemy2").transform.position = new Vector3(-1, -1);
         Play("tap FlurryIcon", "wait 0.1");
         Assert.Null(Obj("FlurryStrike(Clone)"));
-        Play("wait 0.3");
-        Assert.Equal(2, Arrows());
+        Play("wait 0.28");
+        Assert.Equal(2, Count("SkillBullet(Clone)"));
+        Assert.Equal(0, Count("Arrow(Clone)"));
         Play("wait 1", "tap SpecialStrikeIcon", "wait 0.4");
-        Assert.Equal(1, Arrows());
-        Assert.Equal("Arrow", Get<AttackRanged>("BowmanRange").arrowPrefab.name);
+        Assert.Equal(1, Count("SkillBullet(Clone)"));
+        Assert.Equal(0, Count("Arrow(Clone)"));
+        Play("wait 1", "call AttackRanged.Attack Enemy1", "wait 0.4");
+        Assert.Equal(0, Count("SkillBullet(Clone)"));
+        Assert.Equal(1, Count("Arrow(Clone)"));
     }
 
     [Fact]
@@ -199,7 +205,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void Victory_removes_the_spells_and_pauses_after_eight_seconds()
+    public void Victory_removes_the_spells_and_pauses_after_eight_seconds_until_Continue()
     {
         Start("Level4");
         Play("call Complete_level.victory", "wait 7.9");
@@ -209,8 +215,13 @@ public class LevelTests
         Play("wait 0.2");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Active("BG_blur_image"));
-        Play("call Complete_level.Continue", "wait 3");
-        Assert.Equal(0f, Time.timeScale);
+        Play("call Complete_level.Continue", "wait 1.9");
+        Assert.True(Active("BG_blur_image"));
+        Play("wait 0.2");
+        Assert.False(Active("BG_blur_image"));
+        Assert.Equal(1f, Time.timeScale);
+        Play("call AttackRanged.Attack Enemy1", "wait 1");
+        Assert.Equal(0.9f, Bar("Enemy1"), 3);
     }
 
     [Fact]

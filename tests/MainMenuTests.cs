@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -71,17 +72,33 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void Volume_sliders_start_from_the_saved_values_and_save_both()
+    public void Volume_sliders_start_from_the_saved_values_save_both_and_reach_the_level_sounds()
     {
         Start("MainMenu", ("SoundVolume", 0.3f));
         Assert.Equal(0.3f, Get<Slider>("SoundSlider").value);
         Assert.Equal(1f, Get<Slider>("MusicSlider").value);
+        Assert.Equal(0.3f, Get<AudioSource>("SoundSource").volume);
+        Assert.Equal(1, ShotsHeardInALevel("Level1", "sound: BowmanShot (0.3)"));
+
+        Play("call Complete_level.Menu", "wait 2.1");
+        Assert.Single(Engine.SceneObjects(), o => o.GetComponent<AudioManager>() != null);
         Play("call MusicSlider/Slider.set_value 0.6");
         Assert.Equal(0.3f, Get<AudioSource>("SoundSource").volume);
         Assert.Equal(0.6f, Get<AudioSource>("MusicSource").volume);
         var saved = File.ReadAllText(PlayerPrefs.path);
         Assert.Contains("SoundVolume\t0.3", saved);
         Assert.Contains("MusicVolume\t0.6", saved);
+        Play("call SoundSlider/Slider.set_value 0.5");
+        Assert.Equal(1, ShotsHeardInALevel("Level2", "sound: BowmanShot (0.5)"));
+    }
+
+    /// <summary>From the main menu through the level map to the level, where the bowman shoots once.</summary>
+    static int ShotsHeardInALevel(string level, string shot)
+    {
+        Play("call Complete_level.NewGame", "wait 3", "call LevelsUnlcok.nextlevel " + level, "wait 2.1");
+        Printed();
+        Play("call AttackRanged.Attack Enemy1", "wait 0.4");
+        return Printed().Split('\n').Count(line => line.Trim() == shot);
     }
 
     [Fact]
