@@ -83,7 +83,7 @@ public static class Player
         return null;
     }
 
-    /// <summary>One frame with touches that begin at (X, Y), moved by (DX, DY).</summary>
+    /// <summary>One frame with touches at (X, Y), moved by (DX, DY): a touch that has not moved begins.</summary>
     static void Touch(float[] numbers)
     {
         var touches = new Touch[numbers.Length / 4];
@@ -92,7 +92,7 @@ public static class Player
             {
                 position = new Vector2(numbers[i * 4], numbers[i * 4 + 1]),
                 deltaPosition = new Vector2(numbers[i * 4 + 2], numbers[i * 4 + 3]),
-                phase = TouchPhase.Began
+                phase = numbers[i * 4 + 2] == 0 && numbers[i * 4 + 3] == 0 ? TouchPhase.Began : TouchPhase.Moved
             };
         Input.SetTouches(touches);
         Engine.Frame();

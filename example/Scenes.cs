@@ -253,8 +253,7 @@ public static class Scenes
         Skill(barracks, "HealIcon", heal.gameObject);
 
         var mortar = Tower("Mortar", 3, false, new Vector3(6, 0));
-        Range(mortar, arrow, 4f);
-        var bomb = Obj("MortarBomb", mortar);
+        var bomb = Obj("MortarBomb", Range(mortar, arrow, 4f));
         bomb.Add<ParticleSystem>();
         bomb.Add<ParticleSystemRenderer>();
         bomb.Add<SortingLayerForMortar>();
@@ -343,7 +342,7 @@ public static class Scenes
         return tower;
     }
 
-    static void Range(GameObject tower, GameObject arrow, float radius)
+    static GameObject Range(GameObject tower, GameObject arrow, float radius)
     {
         var range = Obj(tower.name + "Range", tower);
         range.Add<CircleCollider2D>().radius = radius;
@@ -351,6 +350,7 @@ public static class Scenes
         attack.arrowPrefab = arrow;
         attack.firePoint = Obj("FirePoint", tower.transform.position + new Vector3(0, 0.5f), range).transform;
         attack.sfx = Clip(tower.name + "Shot");
+        return range;
     }
 
     static void Skill(GameObject tower, string name, GameObject effect)

@@ -14,6 +14,7 @@ public class BlackAndWhiteColorChange : MonoBehaviour
     {
         // A lerp from 0 to 0 gives 0 for any t, so alpha always becomes 0.
         this.x.a = Mathf.Lerp(0f, 0f, 1f);
+        GameObject.Find("LevelMap").GetComponent<SpriteRenderer>().color = x;
         Debug.Log(this.x.a);
         yield return new WaitForSeconds(0.1f);
     }

@@ -20,11 +20,12 @@ public class CameraShake : MonoBehaviour {
             StartCoroutine(Shake(0.1f, 0.1f));
             ShakeCheckThunder = false;
         }
-        // The fire flag stays set for 0.3 s, so a new shake coroutine starts every frame until the
-        // flag clears.
+        // The fire flag is cleared as the shake starts, so each request gives one 0.2 s shake at
+        // magnitude 0.2.
         if (ShakeCheckFire == true)
         {
             StartCoroutine(Shake(0.2f, 0.2f));
+            ShakeCheckFire = false;
             StartCoroutine(waitforshakefire());
         }
 	}

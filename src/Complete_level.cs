@@ -231,8 +231,8 @@ public class Complete_level : MonoBehaviour {
         yield return 0;
         Application.LoadLevel("LevelSelect");
         Debug.Log("work");
-        // nextlevelunlock is stored as given, with no comparison to the level already reached.
-        PlayerPrefs.SetInt("nextLevelReached1", nextlevelunlock);
+        // Replaying an earlier level keeps the level already reached.
+        PlayerPrefs.SetInt("nextLevelReached1", Mathf.Max(nextlevelunlock, PlayerPrefs.GetInt("nextLevelReached1", 1)));
 
 
 

@@ -55,16 +55,16 @@ public class MusicandSound : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Both toggles set the global AudioListener volume, so muting music also mutes sound. Each
-	/// keeps its own flag, so the two icons can disagree with the actual volume.
+	/// Music mutes this object's AudioSource, which plays the menu clips; sound sets the global
+	/// AudioListener volume, so muting sound silences everything.
 	/// </summary>
 	public void musicPlay(){
 		if (MusicPlaying) {
-			AudioListener.volume = 0;
+			GetComponent<AudioSource> ().volume = 0;
 			MusicPlaying = false;
 			noMusic.SetActive (true);
 		} else {
-			AudioListener.volume = 1;
+			GetComponent<AudioSource> ().volume = 1;
 			MusicPlaying = true;
 			noMusic.SetActive (false);
 		}

@@ -6,9 +6,8 @@ public class SortingLayerForMortar : MonoBehaviour {
 	AttackRanged attackranged_aux;
 
 	void Start () {
-		// Uses the first AttackRanged found in the scene, not one tied to this particle system, so
-		// with several towers the layer may follow another tower.
-		attackranged_aux = FindObjectOfType<AttackRanged>();
+		// The AttackRanged of the tower that this particle system belongs to.
+		attackranged_aux = GetComponentInParent<AttackRanged>();
 		mortarparticlesys = GetComponent<ParticleSystemRenderer>();
 		// Only the exact string "Up" picks BombUp; any other value, including null, gives
 		// BombDown.

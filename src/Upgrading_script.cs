@@ -39,8 +39,7 @@ public class Upgrading_script : MonoBehaviour {
     private int cost_mortar_120 = 400;
 
     /// <summary>
-    /// Hero unlock prices. Each is compared with a strict greater-than, so a player needs one
-    /// diamond more than the price, e.g. 11 diamonds to unlock Hero1 at 10.
+    /// Hero unlock prices: a player needs at least the price, e.g. 10 diamonds to unlock Hero1.
     /// </summary>
     private int hero1_cost = 10;
     private int hero2_cost = 20;
@@ -144,14 +143,14 @@ public class Upgrading_script : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
     }
     /// <summary>
-    /// Every Upgrading_* method follows the same pattern. It checks Diamond against the price with
-    /// a strict greater-than, deducts the price, writes a LevelUnlock key (tier + 1) and an
+    /// Every Upgrading_* method follows the same pattern. It checks that Diamond is at least the
+    /// price, deducts the price, writes a LevelUnlock key (tier + 1) and an
     /// Upgraded key (tier 1 to 4), then shows the result panel. Nothing checks whether an earlier
     /// tier was bought, so buying again overwrites the saved level.
     /// </summary>
     public void Upgrading_Barracks_2Spearman()
     {
-        if (Diamond > cost_barrack_2spearman)
+        if (Diamond >= cost_barrack_2spearman)
         {
             Diamond -= cost_barrack_2spearman;
             // The barracks level runs from 2 to 5 across the four barracks upgrades.
@@ -170,7 +169,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_Barracks_3Gunman()
     {
-        if (Diamond > cost_barracks_3gunman)
+        if (Diamond >= cost_barracks_3gunman)
         {
             Diamond -= cost_barracks_3gunman;
             PlayerPrefs.SetInt("barracksLevelUnlock",3);
@@ -187,7 +186,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_Barracks_Gunman_30()
     {
-        if (Diamond > cost_barracks_gunman_30)
+        if (Diamond >= cost_barracks_gunman_30)
         {
             Diamond -= cost_barracks_gunman_30;
             PlayerPrefs.SetInt("barracksLevelUnlock", 4);
@@ -204,7 +203,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_Barracks_Gunman_60()
     {
-        if (Diamond > cost_barracks_gunman_60)
+        if (Diamond >= cost_barracks_gunman_60)
         {
             Diamond -= cost_barracks_gunman_60;
             PlayerPrefs.SetInt("barracksLevelUnlock", 5);
@@ -221,7 +220,7 @@ public class Upgrading_script : MonoBehaviour {
 
     public void Upgrading_ballista_30()
     {
-        if (Diamond > cost_ballista_30)
+        if (Diamond >= cost_ballista_30)
         {
             Diamond -= cost_ballista_30;
             PlayerPrefs.SetInt("ballistaLevelUnlock", 2);
@@ -238,7 +237,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_ballista_60()
     {
-        if (Diamond > cost_ballista_60)
+        if (Diamond >= cost_ballista_60)
         {
             Diamond -= cost_ballista_60;
             PlayerPrefs.SetInt("ballistaLevelUnlock", 3);
@@ -255,7 +254,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_ballista_90()
     {
-        if (Diamond > cost_ballista_90)
+        if (Diamond >= cost_ballista_90)
         {
             Diamond -= cost_ballista_90;
             PlayerPrefs.SetInt("ballistaLevelUnlock", 4);
@@ -272,7 +271,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_ballista_120()
     {
-        if (Diamond > cost_ballista_120)
+        if (Diamond >= cost_ballista_120)
         {
             Diamond -= cost_ballista_120;
             PlayerPrefs.SetInt("ballistaLevelUnlock", 5);
@@ -289,7 +288,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_bowman_30()
     {
-        if (Diamond > cost_bowman_30)
+        if (Diamond >= cost_bowman_30)
         {
             Diamond -= cost_bowman_30;
             PlayerPrefs.SetInt("bowmanLevelUnlock", 2);
@@ -306,7 +305,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_bowman_60()
     {
-        if (Diamond >cost_bowman_60)
+        if (Diamond >=cost_bowman_60)
         {
             Diamond -= cost_bowman_60;
             PlayerPrefs.SetInt("bowmanLevelUnlock", 3);
@@ -323,7 +322,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_bowman_90()
     {
-        if (Diamond > cost_bowman_90)
+        if (Diamond >= cost_bowman_90)
         {
             Diamond -= cost_bowman_90;
             PlayerPrefs.SetInt("bowmanLevelUnlock", 4);
@@ -340,7 +339,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_bowman_120()
     {
-        if (Diamond > cost_bowman_120)
+        if (Diamond >= cost_bowman_120)
         {
             Diamond -= cost_bowman_120;
             PlayerPrefs.SetInt("bowmanLevelUnlock", 5);
@@ -357,7 +356,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_magic_30()
     {
-        if (Diamond > cost_magic_30)
+        if (Diamond >= cost_magic_30)
         {
             Diamond -= cost_magic_30;
             PlayerPrefs.SetInt("magicLevelUnlock", 2);
@@ -374,7 +373,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_magic_60()
     {
-        if (Diamond > cost_magic_60)
+        if (Diamond >= cost_magic_60)
         {
             Diamond -= cost_magic_60;
             PlayerPrefs.SetInt("magicLevelUnlock", 3);
@@ -391,7 +390,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_magic_90()
     {
-        if (Diamond > cost_magic_90)
+        if (Diamond >= cost_magic_90)
         {
             Diamond -= cost_magic_90;
             PlayerPrefs.SetInt("magicLevelUnlock", 4);
@@ -408,7 +407,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_magic_120()
     {
-        if (Diamond > cost_magic_120)
+        if (Diamond >= cost_magic_120)
         {
             Diamond -= cost_magic_120;
             PlayerPrefs.SetInt("magicLevelUnlock", 5);
@@ -425,7 +424,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_mortar_30()
     {
-        if (Diamond > cost_mortar_30)
+        if (Diamond >= cost_mortar_30)
         {
              Diamond -= cost_mortar_30;
             PlayerPrefs.SetInt("mortarLevelUnlock", 2);
@@ -442,7 +441,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_mortar_60()
     {
-        if (Diamond > cost_mortar_60)
+        if (Diamond >= cost_mortar_60)
         {
             Diamond -= cost_mortar_60;
             PlayerPrefs.SetInt("mortarLevelUnlock", 3);
@@ -459,7 +458,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_mortar_90()
     {
-        if (Diamond > cost_mortar_90)
+        if (Diamond >= cost_mortar_90)
         {
             Diamond -= cost_mortar_90;
             PlayerPrefs.SetInt("mortarLevelUnlock", 4);
@@ -476,7 +475,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Upgrading_mortar_120()
     {
-        if (Diamond > cost_mortar_120)
+        if (Diamond >= cost_mortar_120)
         {
             Diamond -= cost_mortar_120;
             PlayerPrefs.SetInt("mortarLevelUnlock", 5);
@@ -778,7 +777,7 @@ public class Upgrading_script : MonoBehaviour {
     /// </summary>
     public void Hero1()
     {
-        if (Diamond > hero1_cost)
+        if (Diamond >= hero1_cost)
         {
             Diamond -= hero1_cost;
             PlayerPrefs.SetInt("Hero_unlock", 2);
@@ -796,7 +795,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Hero2()
     {
-        if (Diamond > hero2_cost)
+        if (Diamond >= hero2_cost)
         {
             Diamond -= hero2_cost;
             PlayerPrefs.SetInt("Hero_unlock", 3);
@@ -814,7 +813,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Hero3()
     {
-        if (Diamond > hero3_cost)
+        if (Diamond >= hero3_cost)
         {
             Diamond -= hero3_cost;
             PlayerPrefs.SetInt("Hero_unlock", 4);
@@ -832,7 +831,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Hero4()
     {
-        if (Diamond > hero4_cost)
+        if (Diamond >= hero4_cost)
         {
             Diamond -= hero4_cost;
             PlayerPrefs.SetInt("Hero_unlock", 5);
@@ -850,7 +849,7 @@ public class Upgrading_script : MonoBehaviour {
     }
     public void Hero5()
     {
-        if (Diamond > hero5_cost)
+        if (Diamond >= hero5_cost)
         {
             Diamond -= hero5_cost;
             PlayerPrefs.SetInt("Hero_unlock", 6);

@@ -72,8 +72,8 @@ public class dailyreward : MonoBehaviour
 
         System.TimeSpan difference = currentDay.Subtract(lastPlayed);
         // TimeSpan.Days counts whole elapsed days, not calendar days: 23 h later gives 0, and 47 h
-        // gives 1.
-        if (difference.Days == 1)
+        // gives 1. A longer absence also offers the reward, so the count starts again.
+        if (difference.Days >= 1)
         {
             dailyReward_panel.SetActive(true);
             Debug.Log(" day reward");
@@ -83,15 +83,15 @@ public class dailyreward : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The field is saved every frame, so any change to diamond is stored on the next Update.
-        PlayerPrefs.SetInt("Diamonds", diamond);
+        // The saved count is read every frame, so a count saved by another script shows on the next
+        // Update.
         diamond = PlayerPrefs.GetInt("Diamonds");
         diamond_text.text = diamond.ToString();
     }
 
     /// <summary>
-    /// One elapsed day adds 10 and two add 20. Collecting moves PlayDate to now, so a second call
-    /// in the same run sees 0.
+    /// One elapsed day adds 10 and two or more add 20. Collecting saves the diamonds and moves
+    /// PlayDate to now, so a second call in the same run sees 0.
     /// </summary>
     public void dayCheck()
     {
@@ -113,13 +113,14 @@ public class dailyreward : MonoBehaviour
             string dateString = System.Convert.ToString(currentDay);
             PlayerPrefs.SetString("PlayDate", dateString);
         }
-        if (difference.Days == 2)
+        if (difference.Days >= 2)
         {
             diamond = diamond + day2;
             Debug.Log("2st day reward");
             string dateString = System.Convert.ToString(currentDay);
             PlayerPrefs.SetString("PlayDate", dateString);
         }
+        PlayerPrefs.SetInt("Diamonds", diamond);
 
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Moves back and forth between pointA and pointB, flipping direction each time it lands exactly on
-/// either end point.
+/// the end point it is heading for.
 /// </summary>
 public class movingPointA_B : MonoBehaviour
 {
@@ -38,7 +38,7 @@ public class movingPointA_B : MonoBehaviour
             transform.position = Vector3.Lerp(pointA.transform.position, pointB.transform.position, fractionOfJourney);
         }
 
-        if (Vector3.Distance(transform.position, pointB.transform.position) == 0 || Vector3.Distance(transform.position, pointA.transform.position) == 0)
+        if (Vector3.Distance(transform.position, reverseMove ? pointA.transform.position : pointB.transform.position) == 0)
         {
             if (reverseMove == true)
             {

@@ -22,11 +22,12 @@ public class rotate : MonoBehaviour
     {
         if (Input.touchCount == 2)
         {
-            if (Input.GetTouch(0).phase == TouchPhase.Began)
+            if (Input.GetTouch(0).phase == TouchPhase.Moved)
             {
-                if (Input.GetTouch(1).phase == TouchPhase.Began)
+                if (Input.GetTouch(1).phase == TouchPhase.Moved)
                 {
-                    if (Event.current.type == EventType.Repaint)
+                    // Outside OnGUI there is no current event.
+                    if (Event.current == null || Event.current.type == EventType.Repaint)
                     {
                         curDist = Input.GetTouch(0).position - Input.GetTouch(1).position;
                         // Finger spacing one frame earlier, found by taking each touch's

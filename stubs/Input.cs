@@ -39,11 +39,11 @@ namespace UnityEngine
 
     public enum EventType { Repaint }
 
-    /// <summary>The stand-in is always in its repaint pass.</summary>
+    /// <summary>Scripts run outside OnGUI here, where Unity has no current event.</summary>
     public class Event
     {
         public EventType type;
-        public static Event current { get; } = new Event { type = EventType.Repaint };
+        public static Event current => null;
     }
 
     /// <summary>

@@ -174,9 +174,9 @@ public class LevelTests
         Play("wait 0.1");
         Assert.False(Active("Highlight"));
         Assert.True(Active("CooldownTimer"));
-        Assert.True(Get<CameraShake>("MainCamera").ShakeCheckFire);
         Assert.NotEqual(new Vector3(0, 0, -10), Obj("MainCamera").transform.position);
         Play("wait 1.4");
+        Assert.Equal(new Vector3(0, 0, -10), Obj("MainCamera").transform.position);
         Assert.InRange(Get<Image>("CooldownTimer").fillAmount, 0.45f, 0.55f);
         Assert.False(Active("Fireball"));
         Assert.True(Active("FireStorm"));
@@ -247,6 +247,10 @@ public class LevelTests
         Assert.True(Get<Button>("level5").interactable);
         Assert.Equal(1f, Time.timeScale);
 
+        Start("Level2", ("nextLevelReached1", 9));
+        Play("call Complete_level.selectNextLevel");
+        Assert.Equal(9, PlayerPrefs.GetInt("nextLevelReached1"));
+
         Start("Level18");
         Play("call Complete_level.congrats", "wait 3.1");
         Assert.Equal("congrats", Application.loadedLevelName);
@@ -300,11 +304,14 @@ public class LevelTests
     {
         Start("Level1");
         var camera = Get<Camera>("TopCamera");
+        Printed();
+        Play("touch 100 100 0 0 300 100 0 0");
+        Assert.Equal(60f, camera.fieldOfView);
         Play("touch 100 100 -10 0 300 100 10 0", "touch 100 100 -10 0 300 100 10 0");
         Assert.Equal(57f, camera.fieldOfView);
         Play("touch 100 100 10 0 300 100 -10 0");
         Assert.Equal(58.5f, camera.fieldOfView);
-        Printed();
+        Assert.DoesNotContain("Error", Printed());
         Play("touch 500 500 0 0");
         Assert.DoesNotContain("touch is working", Printed());
         Play("touch 100 200 0 0");

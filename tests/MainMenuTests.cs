@@ -26,7 +26,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void Daily_reward_pays_ten_for_a_day_and_twenty_for_two_once()
+    public void Daily_reward_pays_ten_for_a_day_and_twenty_for_two_or_more_once()
     {
         Start("MainMenu", ("PlayDate", DaysAgo(1)), ("DailyRewarded", 3), ("Diamonds", 5));
         Assert.True(Active("DailyRewardPanel"));
@@ -35,11 +35,20 @@ public class MainMenuTests
         Play("call dailyreward.dayCheck", "call dailyreward.dayCheck");
         Assert.Equal("15", Text("DiamondText"));
         Assert.Equal(15, PlayerPrefs.GetInt("Diamonds"));
+        PlayerPrefs.SetInt("Diamonds", 25);
+        Play("wait 0.1");
+        Assert.Equal("25", Text("DiamondText"));
+        Assert.Equal(25, PlayerPrefs.GetInt("Diamonds"));
 
         Start("MainMenu", ("PlayDate", DaysAgo(2)));
-        Assert.False(Active("DailyRewardPanel"));
+        Assert.True(Active("DailyRewardPanel"));
         Play("call dailyreward.dayCheck");
         Assert.Equal("20", Text("DiamondText"));
+
+        Start("MainMenu", ("PlayDate", DaysAgo(5)));
+        Assert.True(Active("DailyRewardPanel"));
+        Play("call dailyreward.dayCheck", "call dailyreward.dayCheck");
+        Assert.Equal(20, PlayerPrefs.GetInt("Diamonds"));
     }
 
     [Fact]
@@ -55,11 +64,18 @@ public class MainMenuTests
     {
         Start("MainMenu");
         Assert.Contains("sound: MenuMusic", Printed());
+        var music = Get<AudioSource>("MusicandSound");
         Play("call MusicandSound.musicPlay");
-        Assert.Equal(0f, AudioListener.volume);
-        Assert.True(Active("NoMusic"));
-        Play("call MusicandSound.soundPlay", "call MusicandSound.musicPlay");
+        Assert.Equal(0f, music.volume);
         Assert.Equal(1f, AudioListener.volume);
+        Assert.True(Active("NoMusic"));
+        Play("call MusicandSound.soundPlay");
+        Assert.Equal(0f, AudioListener.volume);
+        Play("call MusicandSound.soundPlay");
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.Equal(0f, music.volume);
+        Play("call MusicandSound.soundPlay", "call MusicandSound.musicPlay");
+        Assert.Equal(1f, music.volume);
         Assert.False(Active("NoMusic"));
         Assert.True(Active("NoSound"));
 

@@ -36,15 +36,15 @@ public class UpgradingTests
     }
 
     [Fact]
-    public void An_upgrade_needs_more_diamonds_than_its_price()
+    public void An_upgrade_needs_at_least_its_price_in_diamonds()
     {
-        Start("Upgrading", ("Diamonds", 200));
+        Start("Upgrading", ("Diamonds", 199));
         Play("call Upgrading_script.PurchaseDetails 6", "call Upgrading_script.Buy");
         Assert.Equal("No enough Diamonds.", Text("PurchaseText"));
-        Assert.Equal("200", Text("DiamondText"));
+        Assert.Equal("199", Text("DiamondText"));
         Assert.False(PlayerPrefs.HasKey("BarracksUpgraded"));
         Play("call Upgrading_script.PurchaseDetails 21", "call Upgrading_script.Buy");
-        Assert.Equal("200", Text("DiamondText"));
+        Assert.Equal("199", Text("DiamondText"));
     }
 
     [Fact]
