@@ -157,7 +157,7 @@ public class Options : MonoBehaviour {
 
 		// The detail object is the clicked button's name with "1" appended, e.g. a button named
 		// "Bowman" selects "Bowman1"; a scene object must have exactly that name.
-		currentTowerstr = EventSystem.current.currentSelectedGameObject.name.ToString( ) + 1;
+		currentTowerstr = EventSystem.current.currentSelectedGameObject.name + 1;
 
 		// The previous detail object is parked at x = 20, off screen, before the new one is moved
 		// into view.
@@ -174,7 +174,7 @@ public class Options : MonoBehaviour {
 
 	public void EnemiesDetails() {
 
-		currentEnemiesStr = EventSystem.current.currentSelectedGameObject.name.ToString( ) + 1;
+		currentEnemiesStr = EventSystem.current.currentSelectedGameObject.name + 1;
 
 		if (currentEnemiesStr != previousEnemiesStr) {
 			GameObject.Find( previousEnemiesStr ).transform.position = new Vector3( 20, 0, 0 );
@@ -185,7 +185,7 @@ public class Options : MonoBehaviour {
 	}
 
 	public void HerosDetails() {
-		currentHeroStr = EventSystem.current.currentSelectedGameObject.name.ToString( ) + 1;
+		currentHeroStr = EventSystem.current.currentSelectedGameObject.name + 1;
 
 		if (currentHeroStr != previousHeroStr) {
 			// Heroes are parked at x = 15 and shown at (3.2, 0), unlike towers and enemies.

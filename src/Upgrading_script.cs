@@ -909,6 +909,6 @@ public class Upgrading_script : MonoBehaviour {
     public void Tower1update()
     {
         towers[0] = "L1Bowman (1)";
-        Towerupdate[0] = (GameObject)Instantiate(prefab, transform.position, transform.rotation);
+        Towerupdate[0] = Instantiate(prefab, transform.position, transform.rotation);
     }
 }

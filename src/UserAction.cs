@@ -38,7 +38,7 @@ public class UserAction : MonoBehaviour
     IEnumerator waitToDestroy()
     {
         yield return new WaitForSeconds(1.2f);
-        fireball.gameObject.gameObject.SetActive(false);
+        fireball.gameObject.SetActive(false);
         firebase.SetActive(true);
         StarAndFireStormEffect = true;
     }
