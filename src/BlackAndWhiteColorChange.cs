@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class BlackAndWhiteColorChange : MonoBehaviour
 {
-    private Color x;
+    private Color levelMapColor;
     // Start is called before the first frame update
     void Start()
     {
@@ -13,16 +13,16 @@ public class BlackAndWhiteColorChange : MonoBehaviour
     public IEnumerator waitforbgcolor()
     {
         // A lerp from 0 to 0 gives 0 for any t, so alpha always becomes 0.
-        this.x.a = Mathf.Lerp(0f, 0f, 1f);
-        GameObject.Find("LevelMap").GetComponent<SpriteRenderer>().color = x;
-        Debug.Log(this.x.a);
+        this.levelMapColor.a = Mathf.Lerp(0f, 0f, 1f);
+        GameObject.Find("LevelMap").GetComponent<SpriteRenderer>().color = levelMapColor;
+        Debug.Log(this.levelMapColor.a);
         yield return new WaitForSeconds(0.1f);
     }
     
     // Update is called once per frame
     void Update()
     {
-        // Color is a struct, so x holds a copy taken each frame.
-        x = GameObject.Find("LevelMap").GetComponent<SpriteRenderer>().color; 
+        // Color is a struct, so levelMapColor holds a copy taken each frame.
+        levelMapColor = GameObject.Find("LevelMap").GetComponent<SpriteRenderer>().color; 
     }
 }

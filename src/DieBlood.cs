@@ -29,11 +29,11 @@ public class DieBlood : MonoBehaviour
         }
         if (growing == false)
         {
-            Color i = plane.GetComponent<SpriteRenderer>().color;
+            Color planeColor = plane.GetComponent<SpriteRenderer>().color;
             // The fade is per frame, not per second: from alpha 1 it takes 100 frames, about 1.7 s
             // at 60 fps.
-            i.a -= 0.01f;
-            plane.GetComponent<SpriteRenderer>().color = i;
+            planeColor.a -= 0.01f;
+            plane.GetComponent<SpriteRenderer>().color = planeColor;
         }
     }
 }

@@ -140,14 +140,14 @@ public class Options : MonoBehaviour {
 	public void heroRoom_close_btn() {
 		
 		heroRoomanim.SetBool( "HeroRoomBack", true );
-		StartCoroutine( shop_closed_btn( ) );
+		StartCoroutine( heroRoom_closed_btn( ) );
 
 	}
 
 	/// <summary>
 	/// Waits for the close animation before clearing both flags, so the room can open again.
 	/// </summary>
-	IEnumerator shop_closed_btn() {
+	IEnumerator heroRoom_closed_btn() {
 		yield return new WaitForSeconds( 0.5f );
 		heroRoomanim.SetBool( "HeroRoomBack", false );
 		heroRoomanim.SetBool( "HeroRoom", false );

@@ -8,13 +8,13 @@ public class rotate : MonoBehaviour
     private Vector2 prevDist = new Vector2(0, 0);
     private Vector2 curDist = new Vector2(0, 0);
     private float touchDelta = 0f;
-    GameObject obj;
+    GameObject topCamera;
     Camera cam;
 
     private void Start()
     {
-        obj = GameObject.FindGameObjectWithTag("TopCamera");
-        cam = obj.GetComponent<Camera>();
+        topCamera = GameObject.FindGameObjectWithTag("TopCamera");
+        cam = topCamera.GetComponent<Camera>();
 
     }
 
